@@ -21,7 +21,7 @@ public class Room {
 				if (f.Name.StartsWith("Camera")) {
 					g.tag = "CameraTag";
 					g.active = f.Name == "Camera1";
-				} else if (!f.Name.EndsWith("camera") && !f.Name.EndsWith("camera1")) {
+				} else if (!f.Name.Contains("camera")) {
 					g.tag = char.ToUpper(f.Name[0]) + f.Name.Substring(1) + "Tag";
 					g.AddComponent<Renderer>();
 				}

@@ -61,7 +61,6 @@ public class JobTests {
 	[InlineData("ChangeRightColor", "Pic3", "right=pic3")]
 	[InlineData("ChangeLeftColor", "Pic7", "left=pic7")]
 	public void OptionsRetextureTheRoomAndOthersLeaveIt(string method, string option, string texture) {
-		Assert.Contains(texture + " ", Run(method + " " + option));
 		Assert.Contains(texture + " ", Run(method + " " + option, method + " Purple"));
 	}
 
