@@ -1,6 +1,7 @@
 // The Unity player's part: builds the room scene in code, runs its frames and hands it
 // the phone app's messages (UnitySendMessage), one line of standard input at a time.
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -50,7 +51,7 @@ public class Room {
 			Input.PressKey(Enum.Parse<KeyCode>(arg));
 			Player.Frame(1 / 60f);
 		} else if (w[0] == "tilt") {
-			float[] t = arg.Split(' ').Select(float.Parse).ToArray();
+			float[] t = arg.Split(' ').Select(s => float.Parse(s, CultureInfo.InvariantCulture)).ToArray();
 			Input.acceleration = new Vector3(t[0], t[1], t[2]);
 		} else if (w[0] == "frames") {
 			for (int i = int.Parse(arg); i > 0; i--) Player.Frame(1 / 60f);

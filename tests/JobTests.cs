@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -8,6 +9,17 @@ public class JobTests {
 		Room room = new Room();
 		foreach (string line in lines) room.Line(line);
 		return room.State() + " ";
+	}
+
+	// the same, on a device whose locale writes 0,5 for 0.5
+	static string RunInCommaLocale(params string[] lines) {
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+		try {
+			return Run(lines);
+		} finally {
+			CultureInfo.CurrentCulture = culture;
+		}
 	}
 
 	[Fact]
@@ -32,6 +44,7 @@ public class JobTests {
 	[InlineData("1", "LEFT", "0.20")]
 	public void SwipesMoveTheOffsetBetween0AndHalfAnd1(string offset, string swipe, string x) {
 		Assert.Contains("x=" + x + " ", Run("SetCamOffset " + offset, "SetSimulateCamOffset " + swipe, "frames 1"));
+		Assert.Contains("x=" + x.Replace('.', ',') + " ", RunInCommaLocale("SetCamOffset " + offset, "SetSimulateCamOffset " + swipe, "frames 1"));
 	}
 
 	[Fact]
@@ -44,6 +57,7 @@ public class JobTests {
 	public void AccelTurnsItsCameraWithTheTiltUnlessSetAccelYes() {
 		Assert.Contains("accel=(-2,5,0) ", Run("SetAccel yes", "SetAccel on", "tilt 0.5 -0.2 0", "frames 60"));
 		Assert.Contains("accel=(0,0,0) ", Run("SetAccel yes", "tilt 0.5 -0.2 0", "frames 60"));
+		Assert.Contains("accel=(-2,5,0) ", RunInCommaLocale("SetAccel on", "tilt 0.5 -0.2 0", "frames 60"));
 	}
 
 	[Fact]
@@ -67,6 +81,7 @@ public class JobTests {
 	[Fact]
 	public void TouchPointIsShownFromTheTop() {
 		Assert.EndsWith("touch=(120,500) ", Run("SendTouchXY 120,300"));
+		Assert.EndsWith("touch=(120,500) ", RunInCommaLocale("SendTouchXY 120.0,300.0"));
 		Room room = new Room();
 		room.home.touchCoord = null;
 		room.Line("SendTouchXY 120,300");

@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 
 public class HomeSwitch : MonoBehaviour
@@ -94,7 +95,7 @@ private Vector3 newPosition;
     // NOTE: camOffsetFactor should be between 0 and 1 for scene to accept input
     public void SetCamOffset(string offset)
     {
-        float.TryParse(offset, out camOffsetFactor);
+        float.TryParse(offset, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out camOffsetFactor);
     }
 
     public void SetSimulateCamOffset(string swipe)
@@ -563,7 +564,7 @@ private Vector3 newPosition;
 	private void SendTouchXY(string xy)
 	{
 		string[] parts = xy.Split(',');
-		Vector3 vec = new Vector3(float.Parse(parts[0]), Screen.height - float.Parse(parts[1]), 0);
+		Vector3 vec = new Vector3(float.Parse(parts[0], CultureInfo.InvariantCulture), Screen.height - float.Parse(parts[1], CultureInfo.InvariantCulture), 0);
 		if (touchCoord != null) {
 			touchCoord.text = "(" + vec.x + "," + vec.y + ")";
 		}
