@@ -146,15 +146,12 @@ private Vector3 newPosition;
 
 	public void SetAccel(string opt)
 	{
-		bool a;
 		if(opt == "yes")
 		{
-			a = false;
 			accamera1.GetComponent<Accel>().enabled=false;
 		}
 		else
 		{
-			a = true;
 			accamera1.GetComponent<Accel>().enabled=true;
 		}
 
