@@ -31,16 +31,16 @@ public class Room {
 		}
 		home.accamera1.AddComponent<Accel>();
 		home.touchCoord = new GameObject("touchCoord").AddComponent<TextMesh>();
-		cube = Thing("cube1", "CubeTag");
+		cube = TaggedObject("cube1", "CubeTag");
 		cube.AddComponent<Rotate>();
-		Thing("cube2", "CubeTag").AddComponent<Rotate>();
-		aster = Thing("asteroid", "AsterTag");
+		TaggedObject("cube2", "CubeTag").AddComponent<Rotate>();
+		aster = TaggedObject("asteroid", "AsterTag");
 		aster.AddComponent<Renderer>();
-		spark = Thing("spark", "SparkTag");
+		spark = TaggedObject("spark", "SparkTag");
 		spark.AddComponent<Renderer>();
 	}
 
-	static GameObject Thing(string name, string tag) {
+	static GameObject TaggedObject(string name, string tag) {
 		return new GameObject(name) { tag = tag };
 	}
 
