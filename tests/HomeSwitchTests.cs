@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 // One class, so that the tests, which share Unity's global scene, never run in parallel.
-public class JobTests {
+public class HomeSwitchTests {
 	// a new room, the lines typed into the host, then the room's state line
 	static string Run(params string[] lines) {
 		Room room = new Room();
